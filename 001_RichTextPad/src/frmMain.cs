@@ -931,9 +931,8 @@ namespace RichTextPad
 		{
 			// Registry minutes become timer milliseconds. The default of 5 gives 300000, the same
 			// interval the designer sets.
-			tmrAutoSave.Interval = (Convert.ToInt32(m_regKey.GetValue("AutoSave", 5))) * 60000;
-			// The same "AutoSave" value read above as minutes also decides here whether the timer
-			// runs at all.
+			tmrAutoSave.Interval = (Convert.ToInt32(m_regKey.GetValue("AutoSaveMinutes", 5))) * 60000;
+			// The "AutoSave" check box decides whether the timer runs at all.
 			tmrAutoSave.Enabled = Convert.ToBoolean(m_regKey.GetValue("AutoSave", false));
 			// Indents are read from the registry as pixel counts for the rich text box, with
 			// defaults of 20 for text and 10 for bullets.

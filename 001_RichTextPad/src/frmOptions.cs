@@ -596,6 +596,8 @@ namespace RichTextPad
 				m_frmCallingMainForm.LoadSettings();
 				m_frmCallingMainForm.SetMDIChildrenOptions();
 
+				// Everything is stored now, so closing does not ask about unsaved changes.
+				m_bChangesMade = false;
 				this.Close();
 			}
 		}
