@@ -250,7 +250,10 @@ namespace Tests
 
 			Assert.InRange(pages, 2, 20);
 			Assert.Equal(ActivePad.txtPad.Text.Length, Ui.Get(ActivePad, "m_iPrintPosition"));
-			Assert.Equal(Color.White.ToArgb(), page.GetPixel(10, 10).ToArgb());
+			// The last page's text lies within the margins.
+			Func<int, int, bool> inked = (x, y) => page.GetPixel(x, y).GetBrightness() < 0.5f;
+			Assert.Contains(Enumerable.Range(20, 260), x => Enumerable.Range(20, 360).Any(y => inked(x, y)));
+			Assert.DoesNotContain(Enumerable.Range(0, 400), y => inked(10, y) || inked(290, y));
 		}
 
 		[Fact]
@@ -346,9 +349,9 @@ namespace Tests
 		public void AboutOpensAndExitCloses()
 		{
 			string title = null;
-			Ui.Answer("frmAbout", delegate(Form about) { title = about.Text; about.Close(); });
+			Ui.Answer("frmAbout", delegate(Form about) { title = ((Label) Ui.Get(about, "lblName")).Text + " " + ((Label) Ui.Get(about, "lblVersion")).Text; about.Close(); });
 			Ui.Raise(main, "mnuHelp_About_Click");
-			Assert.Equal("About", title);
+			Assert.Equal("RichTextPad Version 1.0.0.0", title);
 
 			Ui.Raise(main, "mnuFile_Exit_Click");
 			Assert.True(main.IsDisposed);

@@ -180,9 +180,9 @@ namespace Tests
         public void AboutOpensAndExitCloses()
         {
             string title = null;
-            Ui.Answer("frmAbout", delegate(Form about) { title = about.Text; about.Close(); });
+            Ui.Answer("frmAbout", delegate(Form about) { title = ((Label) Ui.Get(about, "lblName")).Text + " " + ((Label) Ui.Get(about, "lblVersion")).Text; about.Close(); });
             Choose("mnuAbout");
-            Assert.Equal("About", title);
+            Assert.Equal("VividScreenshot Version 1.0.0.0", title);
 
             ((Button) Ui.Get(frame, "btnExit")).PerformClick();
             Assert.True(frame.IsDisposed);

@@ -25,8 +25,8 @@ namespace RichTextPad
 			//
 			InitializeComponent();
 
-			lblName.Text = Application.ProductName;
-			lblVersion.Text = "Version " + Application.ProductVersion;
+			lblName.Text = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
+			lblVersion.Text = "Version " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
 		}
 
 		/// <summary>

@@ -210,7 +210,11 @@ namespace RichTextPad
 		public void Print()
 		{
 			if (printDialog1.ShowDialog() == DialogResult.OK)
+			{
+				// Mono's print preview leaves its own controller on the document; this one prints.
+				printDocument1.PrintController = new StandardPrintController();
 				printDocument1.Print();
+			}
 		}
 
 		private void printDocument1_BeginPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
@@ -226,11 +230,15 @@ namespace RichTextPad
 		{
 			int iChars, iLines;
 			string sText = txtPad.Text.Substring(m_iPrintPosition);
-			StringFormat format = new StringFormat();
+			StringFormat format = new StringFormat(StringFormatFlags.LineLimit);
 			format.Trimming = StringTrimming.Word;
+			// The margins are in hundredths of an inch. Drawing in points keeps the measured and
+			// the drawn text of the same size on Mono's printer pages.
+			e.Graphics.PageUnit = GraphicsUnit.Point;
+			RectangleF rcMargins = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
 
-			e.Graphics.MeasureString(sText, txtPad.Font, e.MarginBounds.Size, format, out iChars, out iLines);
-			e.Graphics.DrawString(sText.Substring(0, iChars), txtPad.Font, Brushes.Black, e.MarginBounds, format);
+			e.Graphics.MeasureString(sText, txtPad.Font, rcMargins.Size, format, out iChars, out iLines);
+			e.Graphics.DrawString(sText.Substring(0, iChars), txtPad.Font, Brushes.Black, rcMargins, format);
 			m_iPrintPosition += iChars;
 			e.HasMorePages = iChars > 0 && m_iPrintPosition < txtPad.Text.Length;
 		}

@@ -16,8 +16,8 @@ namespace VividScreenshot
         public frmAbout()
         {
             this.InitializeComponent();
-            this.lblName.Text = Application.ProductName;
-            this.lblVersion.Text = "Version " + Application.ProductVersion;
+            this.lblName.Text = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
+            this.lblVersion.Text = "Version " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
         }
 
         private void InitializeComponent()
