@@ -29,17 +29,16 @@ namespace Tests
 		/// <summary>
 		/// vstest runs net48 tests under Mono from the SDK's test host folder, which is then the
 		/// programs' Application.StartupPath; the dictionaries the program ships go there for the
-		/// test. Returns whether they had to be copied.
+		/// test. Returns whether their folder had to be made.
 		/// </summary>
 		public static bool CopyDictionaries()
 		{
 			string target = Path.Combine(Application.StartupPath, "dic");
-			if (Directory.Exists(target))
-				return false;
+			bool made = !Directory.Exists(target);
 			Directory.CreateDirectory(target);
 			foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dic")))
-				File.Copy(file, Path.Combine(target, Path.GetFileName(file)));
-			return true;
+				File.Copy(file, Path.Combine(target, Path.GetFileName(file)), true);
+			return made;
 		}
 
 		/// <summary>

@@ -131,6 +131,13 @@ namespace Tests
 			recent.MenuItems[1].PerformClick();
 			Assert.Equal("second.txt", ActivePad.Text);
 			Assert.Equal("two", ActivePad.txtPad.Text);
+
+			// Only the five newest are kept.
+			for (int i = 3; i <= 6; i++)
+				main.OpenRecentFile(TempFile("file" + i + ".txt", "more"));
+			Assert.Equal(5, recent.MenuItems.Count);
+			Assert.EndsWith("file6.txt", recent.MenuItems[0].Text);
+			Assert.DoesNotContain(first, recent.MenuItems.Cast<MenuItem>().Select(m => m.Text));
 		}
 
 		[Fact]

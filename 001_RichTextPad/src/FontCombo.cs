@@ -26,7 +26,8 @@ namespace VividDesigns.Controls.FontCombo
 				FontFamily family = new FontFamily(sName);
 				// A family without a regular face is drawn in the box's own font.
 				Font font = family.IsStyleAvailable(FontStyle.Regular) ? new Font(family, this.Font.Size) : this.Font;
-				e.Graphics.DrawString(sName, font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+					e.Graphics.DrawString(sName, font, brush, e.Bounds.X, e.Bounds.Y);
 				if (font != this.Font)
 					font.Dispose();
 			}
