@@ -80,7 +80,7 @@ namespace Tests
 		public void OpenReadsTextAndRichTextIntoPadsNamedAfterTheFiles()
 		{
 			string txt = TempFile("plain.txt", "{\\rtf1 not rich}");
-			string rtf = TempFile("rich.rtf", "{\\rtf1\\ansi{\\fonttbl{\\f0 Arial;}}\\f0 Hello {\\b bold} world\\par}");
+			string rtf = TempFile("rich.rtf", "{\\rtf1\\ansi{\\fonttbl{\\f0 Arial;}}{\\colortbl;\\red255\\green0\\blue0;}\\f0\\fs24 Hello \\b bold\\b0  and \\cf1 red\\cf0  text.\\par}");
 
 			Ui.AnswerFile(txt);
 			Ui.Raise(main, "mnuFile_Open_Click");
@@ -92,7 +92,15 @@ namespace Tests
 			Assert.Equal("rich.rtf", ActivePad.Text);
 			Assert.Equal("rich.rtf", Tabs.SelectedTab.Title);
 			Assert.Equal(rtf, ActivePad.Filename);
-			Assert.StartsWith("Hello bold world", ActivePad.txtPad.Text);
+			Assert.StartsWith("Hello bold and red text.", ActivePad.txtPad.Text);
+			// The pad shows the file's formatting, and the size box its size.
+			Assert.Equal("12", ((ComboBox) Ui.Get(main, "cboFontSize")).Text);
+			ActivePad.txtPad.Select(6, 4);
+			Assert.True(ActivePad.txtPad.SelectionFont.Bold);
+			Assert.Equal(12f, ActivePad.txtPad.SelectionFont.Size);
+			ActivePad.txtPad.Select(15, 3);
+			Assert.Equal(Color.Red.ToArgb(), ActivePad.txtPad.SelectionColor.ToArgb());
+			Assert.False(ActivePad.txtPad.SelectionFont.Bold);
 		}
 
 		[Fact]
@@ -108,10 +116,20 @@ namespace Tests
 
 			string rtf = TempFile("save.rtf", "{\\rtf1 old\\par}");
 			main.OpenRecentFile(rtf);
-			ActivePad.txtPad.Text = "rich";
+			ActivePad.txtPad.Text = "rich text";
+			ActivePad.txtPad.Select(0, 4);
+			ClickTool("ToolBar_Style", "btnStyle_Bold");
 			Ui.Raise(main, "mnuFile_Save_Click");
 			Assert.StartsWith("{\\rtf", File.ReadAllText(rtf));
-			Assert.Contains("rich", File.ReadAllText(rtf));
+			ActivePad.Close();
+
+			// Reopened, the pad shows the bold word again.
+			main.OpenRecentFile(rtf);
+			Assert.StartsWith("rich text", ActivePad.txtPad.Text);
+			ActivePad.txtPad.Select(0, 4);
+			Assert.True(ActivePad.txtPad.SelectionFont.Bold);
+			ActivePad.txtPad.Select(5, 4);
+			Assert.False(ActivePad.txtPad.SelectionFont.Bold);
 		}
 
 		[Fact]

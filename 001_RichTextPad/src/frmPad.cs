@@ -75,7 +75,6 @@ namespace RichTextPad
 		public frmPad(string filename) : this()
 		{
 			m_sFilename = filename;
-			txtPad.LoadFile(filename, StreamType(filename));
 		}
 
 		/// <summary>
@@ -323,10 +322,17 @@ namespace RichTextPad
 		#endregion
 
 		#region Form Events
+		/// <summary>
+		/// The file is read once the pad's window exists; Mono's text box drops the formatting
+		/// of rich text loaded before then.
+		/// </summary>
 		private void frmPad_Load(object sender, System.EventArgs e)
 		{
 			if (m_sFilename != string.Empty)
+			{
+				txtPad.LoadFile(m_sFilename, StreamType(m_sFilename));
 				RecentFiles.AddRecentFile(m_sFilename);
+			}
 		}
 
 		/// <summary>
