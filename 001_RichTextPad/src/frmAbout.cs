@@ -25,8 +25,9 @@ namespace RichTextPad
 			//
 			InitializeComponent();
 
-			lblName.Text = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
-			lblVersion.Text = "Version " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
+			System.Reflection.AssemblyName name = System.Reflection.Assembly.GetExecutingAssembly().GetName();
+			lblName.Text = name.Name;
+			lblVersion.Text = "Version " + name.Version.ToString();
 		}
 
 		/// <summary>

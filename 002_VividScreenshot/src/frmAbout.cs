@@ -16,8 +16,9 @@ namespace VividScreenshot
         public frmAbout()
         {
             this.InitializeComponent();
-            this.lblName.Text = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
-            this.lblVersion.Text = "Version " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            System.Reflection.AssemblyName name = System.Reflection.Assembly.GetExecutingAssembly().GetName();
+            this.lblName.Text = name.Name;
+            this.lblVersion.Text = "Version " + name.Version.ToString();
         }
 
         private void InitializeComponent()
