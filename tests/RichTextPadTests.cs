@@ -54,6 +54,17 @@ namespace Tests
 			Application.DoEvents();
 		}
 
+		/// <summary>
+		/// Closes the pads one by one with the tab strip's close button.
+		/// </summary>
+		private void CloseEveryPad()
+		{
+			while (main.MdiChildren.Length > 0)
+				Ui.Call(main, "OnClosePressed", Tabs, EventArgs.Empty);
+			Application.DoEvents();
+			Assert.Empty(Tabs.TabPages);
+		}
+
 		[Fact]
 		public void StartOpensOneUntitledPadWithItsTab()
 		{
@@ -198,6 +209,11 @@ namespace Tests
 			pad.SelectAll();
 			ClickTool("ToolBar_Main", "btnCopy");
 			Assert.Contains("mecut", Clipboard.GetText());
+
+			// With every pad closed, the edit buttons do nothing.
+			CloseEveryPad();
+			foreach (string button in new[] { "btnCut", "btnCopy", "btnPaste", "btnUndo", "btnRedo" })
+				ClickTool("ToolBar_Main", button);
 		}
 
 		[Fact]
@@ -223,10 +239,33 @@ namespace Tests
 			ClickTool("ToolBar_Style", "btnStyle_Bullets");
 			Assert.Equal(10, pad.BulletIndent);
 
-			ColorDialog colours = (ColorDialog) Ui.Get(main, "colorDialog1");
-			Ui.Answer("DialogForm", delegate(Form dialog) { colours.Color = Color.Red; dialog.Close(); });
+			pad.Select(0, 3);
+			AnswerColour(Color.Red, "okButton");
 			ClickTool("ToolBar_Style", "btnStyle_FontColour");
 			Assert.Equal(Color.Red.ToArgb(), pad.SelectionColor.ToArgb());
+
+			// A colour picked and then cancelled leaves the selection's colour as it was.
+			pad.Select(3, 3);
+			AnswerColour(Color.Blue, "cancelButton");
+			ClickTool("ToolBar_Style", "btnStyle_FontColour");
+			Assert.Equal(pad.ForeColor.ToArgb(), pad.SelectionColor.ToArgb());
+
+			// With every pad closed, the style buttons do nothing.
+			CloseEveryPad();
+			ClickTool("ToolBar_Style", "btnStyle_Bold");
+		}
+
+		/// <summary>
+		/// Answers the font colour dialog by picking the colour, then clicking its button.
+		/// </summary>
+		private void AnswerColour(Color colour, string button)
+		{
+			ColorDialog colours = (ColorDialog) Ui.Get(main, "colorDialog1");
+			Ui.Answer("DialogForm", delegate(Form dialog)
+			{
+				((Panel) Ui.Get(colours, "selectedColorPanel")).BackColor = colour;
+				((Button) Ui.Get(colours, button)).PerformClick();
+			});
 		}
 
 		[Fact]
@@ -241,6 +280,12 @@ namespace Tests
 
 			Assert.Equal(24, pad.SelectionFont.Size);
 			Assert.Equal(FontFamily.GenericMonospace.Name, pad.SelectionFont.FontFamily.Name);
+
+			// With every pad closed, a new font or size changes nothing.
+			CloseEveryPad();
+			((ComboBox) Ui.Get(main, "cboFontSize")).Text = "12";
+			((ComboBox) Ui.Get(main, "cboFont")).Text = FontFamily.GenericSerif.Name;
+			Application.DoEvents();
 		}
 
 		[Fact]
@@ -250,6 +295,10 @@ namespace Tests
 			Ui.Raise(main, "mnuTools_WordWrap_Click");
 			Assert.False(ActivePad.txtPad.WordWrap);
 			Assert.False(((MenuItem) Ui.Get(main, "mnuTools_WordWrap")).Checked);
+
+			// With every pad closed, the menu item does nothing.
+			CloseEveryPad();
+			Ui.Raise(main, "mnuTools_WordWrap_Click");
 		}
 	
 		[Fact]

@@ -1094,6 +1094,8 @@ namespace RichTextPad
 		private void mnuTools_WordWrap_Click(object sender, System.EventArgs e)
 		{
 			frmPad activeChild = (frmPad) this.ActiveMdiChild;
+			if(activeChild == null)
+				return;
 			// The menu check mark is shared by all pads and is not refreshed when the tab changes.
 			// It shows the state of the last pad toggled.
 			if(activeChild.txtPad.WordWrap)
@@ -1138,11 +1140,11 @@ namespace RichTextPad
 					case "New": this.mnuFile_New.PerformClick(); return;
 					case "Open": this.mnuFile_Open.PerformClick(); return;
 					case "Save": this.mnuFile_Save.PerformClick(); return;
-					case "Cut": activeChild.txtPad.Cut(); return;
-					case "Copy": activeChild.txtPad.Copy(); return;
-					case "Paste": activeChild.txtPad.Paste(); return;
-					case "Undo": activeChild.txtPad.Undo(); return;
-					case "Redo": activeChild.txtPad.Redo(); return;
+					case "Cut": if(activeChild != null) activeChild.txtPad.Cut(); return;
+					case "Copy": if(activeChild != null) activeChild.txtPad.Copy(); return;
+					case "Paste": if(activeChild != null) activeChild.txtPad.Paste(); return;
+					case "Undo": if(activeChild != null) activeChild.txtPad.Undo(); return;
+					case "Redo": if(activeChild != null) activeChild.txtPad.Redo(); return;
 					case "PrintPreview": this.mnuFile_PrintPreview.PerformClick(); return;
 					case "Print": this.mnuFile_Print.PerformClick(); return;
 					case "Options": this.mnuTools_Options.PerformClick(); return;
@@ -1157,6 +1159,8 @@ namespace RichTextPad
 			if (e.Button.Tag != null)
 			{
  				frmPad activeChild = (frmPad) this.ActiveMdiChild;
+				if(activeChild == null)
+					return;
 
 				switch (e.Button.Tag.ToString())
 				{		
@@ -1176,7 +1180,7 @@ namespace RichTextPad
 					// 20, the indent goes 0, 20, 40.
 					case "DecreaseIndent": activeChild.txtPad.SelectionIndent -= m_intTextIdent; break;
 					case "IncreaseIndent": activeChild.txtPad.SelectionIndent += m_intTextIdent; break;
-					case "FontColour": colorDialog1.ShowDialog(); activeChild.txtPad.SelectionColor = colorDialog1.Color; break;
+					case "FontColour": if(colorDialog1.ShowDialog() == DialogResult.OK) activeChild.txtPad.SelectionColor = colorDialog1.Color; break;
 					case "SpellCheck": activeChild.SpellCheck(); break;
 				}
 			}
@@ -1192,6 +1196,8 @@ namespace RichTextPad
 		private void cboFont_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			frmPad activeChild = (frmPad) this.ActiveMdiChild;
+			if(activeChild == null)
+				return;
 			activeChild.txtPad.SelectionFont = new Font(cboFont.Text, activeChild.txtPad.SelectionFont.Size, activeChild.txtPad.SelectionFont.Style);
 			activeChild.txtPad.Focus();
 		}
@@ -1199,6 +1205,8 @@ namespace RichTextPad
 		private void cboFontSize_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			frmPad activeChild = (frmPad) this.ActiveMdiChild;
+			if(activeChild == null)
+				return;
 			// The list holds only whole sizes from 8 to 72, so the text always converts to an
 			// integer.
 			activeChild.txtPad.SelectionFont = new Font(activeChild.txtPad.SelectionFont.FontFamily, Convert.ToInt32(cboFontSize.Text), activeChild.txtPad.SelectionFont.Style);
