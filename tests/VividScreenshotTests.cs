@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -151,6 +152,22 @@ namespace Tests
             Ui.Settle();
             Assert.Equal(Color.Black.ToArgb(), ((Bitmap) picture.Image).GetPixel(10, 10).ToArgb());
             under.Close();
+
+            // Moves keep no bitmaps behind: ten previews of this size and their copies come to
+            // some 130 MB (with no filter, whose work would collect them now and then).
+            Choose("mnuFilters_None");
+            frame.Bounds = new Rectangle(0, 0, 900, 740);
+            Ui.Settle();
+            Process process = Process.GetCurrentProcess();
+            process.Refresh();
+            long before = process.PrivateMemorySize64;
+            for (int i = 0; i < 10; i++)
+            {
+                frame.Location = new Point(i % 2 * 10, 0);
+                Application.DoEvents();
+            }
+            process.Refresh();
+            Assert.InRange(process.PrivateMemorySize64 - before, long.MinValue, 50L << 20);
 
             Choose("mnuPreviewScreenshot");
             Assert.True(viewer.IsDisposed);

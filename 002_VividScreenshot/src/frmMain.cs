@@ -127,7 +127,8 @@ namespace VividScreenshot
         /// </summary>
         private Bitmap ApplyFilter(Bitmap temp, string tmpFilter)
         {
-            Bitmap resultImage = new Bitmap(temp, temp.Size);
+            Bitmap sameSizeCopy = new Bitmap(temp, temp.Size);
+            Bitmap resultImage = sameSizeCopy;
             Bitmap sourceImage = temp;
 
             switch (tmpFilter)
@@ -168,6 +169,9 @@ namespace VividScreenshot
                     break;
 
             }
+            // A filter returns a bitmap of its own, and the copy it replaced is released.
+            if (resultImage != sameSizeCopy)
+                sameSizeCopy.Dispose();
             return resultImage;
         }
 
@@ -192,6 +196,7 @@ namespace VividScreenshot
                         
             //draw the image onto the new image
             NewGraphics.DrawImage(ImageToResize, NewImageDimensions, CropBox.X, CropBox.Y, CropBox.Width, CropBox.Height, GraphicsUnit.Pixel);
+            NewGraphics.Dispose();
 
             return NewBitmap;
         }
@@ -314,13 +319,21 @@ namespace VividScreenshot
         {
             if (mnuPreviewScreenshot.Checked)
             {
-                bmp = new Bitmap(ScreenCapture.Control(this, true, true));
+                // Each step's bitmap is released once the next step has made its own, so moves
+                // leave none behind; the viewer releases the last one when it gets a new one.
+                Bitmap step = ScreenCapture.Control(this, true, true);
+                bmp = new Bitmap(step);
+                step.Dispose();
 
                 // First, we resize
+                step = bmp;
                 bmp = ZoomImage(bmp, zoomFactor);
+                step.Dispose();
 
                 // Next, we apply our filters
+                step = bmp;
                 bmp = ApplyFilter(bmp, filter);
+                step.Dispose();
 
                 // Lastly, we make our iamge visible to the user
                 m_frmViewer.SetupBitmap(bmp);
@@ -348,13 +361,27 @@ namespace VividScreenshot
             this.Text = string.Empty;
             this.ControlBox = false;
 
-            // Settings live under a key named after the assembly. It is opened writable and
-            // created when absent.
-            this.m_regKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey
-                ("Software\\" + System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, true);
+            // Settings live under a key named after the assembly. The frame only reads them, so
+            // the key is opened read-only, as an ordinary user may, and created when absent. A
+            // user who may not write under the local machine hive has nothing stored there yet,
+            // and reads the defaults from an empty key of the user's own.
+            string keyName = "Software\\" + System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
+            this.m_regKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keyName);
             if (this.m_regKey == null)
-                this.m_regKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey
-                    ("Software\\" + System.Reflection.Assembly.GetExecutingAssembly().GetName().Name);
+            {
+                try
+                {
+                    this.m_regKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(keyName);
+                }
+                catch (System.Security.SecurityException)
+                {
+                    this.m_regKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(keyName);
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    this.m_regKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(keyName);
+                }
+            }
             
             LoadSettings();
             this.toolTipPlus1.Title = "VividScreenShot";
@@ -379,9 +406,12 @@ namespace VividScreenshot
 
         private void FrmMain_MouseUp(object sender, MouseEventArgs e)
         {
+            Cursor moveCursor = this.Cursor;
             drag = false;
             this.Cursor = Cursors.Default;
-
+            // The cursor loaded by the press is released once it is no longer shown.
+            if (moveCursor != Cursors.Default)
+                moveCursor.Dispose();
         }
 
         private void FrmMain_MouseMove(object sender, MouseEventArgs e)
