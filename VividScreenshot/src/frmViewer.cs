@@ -34,12 +34,12 @@ namespace VividScreenshot
             this.picPreview.Dock = DockStyle.Fill;
             this.picPreview.Location = new Point(0, 0);
             this.picPreview.Name = "picPreview";
-            this.picPreview.Size = new Size(0x1b0, 0xf6);
+            this.picPreview.Size = new Size(432, 246);
             this.picPreview.SizeMode = PictureBoxSizeMode.AutoSize;
             this.picPreview.TabIndex = 0;
             base.AutoScaleBaseSize = new Size(5, 13);
             this.AutoScroll = true;
-            base.ClientSize = new Size(0x1b0, 0xf6);
+            base.ClientSize = new Size(432, 246);
             base.ControlBox = false;
             base.Controls.Add(this.picPreview);
             base.FormBorderStyle = FormBorderStyle.SizableToolWindow;
