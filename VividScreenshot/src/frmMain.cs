@@ -102,16 +102,11 @@ namespace VividScreenshot
         /// capture gives 360 x 240, and 0 returns a same-size copy. Fractions are truncated, so 10%
         /// of a height of 255 gives 280.5, which becomes 280.
         /// </summary>
-        private Bitmap ZoomImage(Bitmap temp, int percentage)
+        private Bitmap ZoomImage(Bitmap sourceImage, int percentage)
         {
-            int height = 0;
-            int width = 0;
-            float nPercent = (((percentage * 0.01f) * temp.Height) + temp.Height);
-            float nPercentW = (((percentage * 0.01f) * temp.Width) + temp.Width);
-            height = (int) nPercent;
-            width = (int) nPercentW;
+            int height = (int) (((percentage * 0.01f) * sourceImage.Height) + sourceImage.Height);
+            int width = (int) (((percentage * 0.01f) * sourceImage.Width) + sourceImage.Width);
 
-            Bitmap sourceImage = temp;
             Bitmap resizeImage = new Bitmap(width, height);
 
             Graphics graphics = Graphics.FromImage(resizeImage);
@@ -125,47 +120,39 @@ namespace VividScreenshot
         /// "None" and the empty string the field starts with. Each case string must match the one
         /// passed by its menu handler.
         /// </summary>
-        private Bitmap ApplyFilter(Bitmap temp, string tmpFilter)
+        private Bitmap ApplyFilter(Bitmap sourceImage, string tmpFilter)
         {
-            Bitmap sameSizeCopy = new Bitmap(temp, temp.Size);
+            Bitmap sameSizeCopy = new Bitmap(sourceImage, sourceImage.Size);
             Bitmap resultImage = sameSizeCopy;
-            Bitmap sourceImage = temp;
 
             switch (tmpFilter)
             {
                 case "Median":
-                    Median m = new Median();
-                    resultImage = m.Apply(sourceImage);
+                    resultImage = new Median().Apply(sourceImage);
                     break;
 
                 case "Invert":
-                    Invert I = new Invert();
-                    resultImage = I.Apply(sourceImage);
+                    resultImage = new Invert().Apply(sourceImage);
                     break;
 
                 case "Blur":
-                    Blur B = new Blur();
-                    resultImage = B.Apply(sourceImage);
+                    resultImage = new Blur().Apply(sourceImage);
                     break;
 
                 case "Sharpen":
-                    Sharpen S = new Sharpen();
-                    resultImage = S.Apply(sourceImage);
+                    resultImage = new Sharpen().Apply(sourceImage);
                     break;
 
                 case "Jitter":
-                    Jitter J = new Jitter();
-                    resultImage = J.Apply(sourceImage);
+                    resultImage = new Jitter().Apply(sourceImage);
                     break;
 
                 case "Pixellate":
-                    Pixellate P = new Pixellate();
-                    resultImage = P.Apply(sourceImage);
+                    resultImage = new Pixellate().Apply(sourceImage);
                     break;
 
                 case "OilPainting":
-                    OilPainting OP = new OilPainting();
-                    resultImage = OP.Apply(sourceImage);
+                    resultImage = new OilPainting().Apply(sourceImage);
                     break;
 
             }
@@ -180,43 +167,39 @@ namespace VividScreenshot
         /// the frame encloses. The capture must be taller than the panel, because a zero or
         /// negative height makes the Bitmap constructor throw.
         /// </summary>
-        private Bitmap CropImage(Bitmap temp)
+        private Bitmap CropImage(Bitmap sourceImage)
         {
-            Bitmap ImageToResize = temp;
-
             //calculate the rectangle to cut out
-            Rectangle CropBox = new Rectangle(0, 0, ImageToResize.Width, ImageToResize.Height - xpPanelGroup1.Height);
+            Rectangle CropBox = new Rectangle(0, 0, sourceImage.Width, sourceImage.Height - xpPanelGroup1.Height);
       
             //create the new bitmap. the third parameter is the pixel format.
-            Bitmap NewBitmap = new Bitmap(CropBox.Width, CropBox.Height, ImageToResize.PixelFormat);
+            Bitmap NewBitmap = new Bitmap(CropBox.Width, CropBox.Height, sourceImage.PixelFormat);
             Graphics NewGraphics = Graphics.FromImage(NewBitmap);
                     
             //coordinates on the new image where the source image will be placed. we dont need to move it so its 0,0
-            Rectangle NewImageDimensions = new Rectangle(0, 0, ImageToResize.Width, ImageToResize.Height - xpPanelGroup1.Height);
+            Rectangle NewImageDimensions = new Rectangle(0, 0, sourceImage.Width, sourceImage.Height - xpPanelGroup1.Height);
                         
             //draw the image onto the new image
-            NewGraphics.DrawImage(ImageToResize, NewImageDimensions, CropBox.X, CropBox.Y, CropBox.Width, CropBox.Height, GraphicsUnit.Pixel);
+            NewGraphics.DrawImage(sourceImage, NewImageDimensions, CropBox.X, CropBox.Y, CropBox.Width, CropBox.Height, GraphicsUnit.Pixel);
             NewGraphics.Dispose();
 
             return NewBitmap;
         }
 
-        private Bitmap CropPreviewerImage(Bitmap temp)
+        private Bitmap CropPreviewerImage(Bitmap sourceImage)
         {
-            Bitmap ImageToResize = temp;
-
             //calculate the rectangle to cut out
             Rectangle CropBox = new Rectangle(0, 0, originalWidth, originalWidth);
 
             //create the new bitmap. the third parameter is the pixel format.
-            Bitmap NewBitmap = new Bitmap(CropBox.Width, CropBox.Height, ImageToResize.PixelFormat);
+            Bitmap NewBitmap = new Bitmap(CropBox.Width, CropBox.Height, sourceImage.PixelFormat);
             Graphics NewGraphics = Graphics.FromImage(NewBitmap);
 
             //coordinates on the new image where the source image will be placed. we dont need to move it so its 0,0
             Rectangle NewImageDimensions = new Rectangle(0, 0, originalWidth, originalWidth);
 
             //draw the image onto the new image
-            NewGraphics.DrawImage(ImageToResize, NewImageDimensions, CropBox.X, CropBox.Y, CropBox.Width, CropBox.Height, GraphicsUnit.Pixel);
+            NewGraphics.DrawImage(sourceImage, NewImageDimensions, CropBox.X, CropBox.Y, CropBox.Width, CropBox.Height, GraphicsUnit.Pixel);
 
             return NewBitmap;
         }
@@ -243,7 +226,7 @@ namespace VividScreenshot
             // FileName stays empty when the dialog is cancelled, so nothing is written.
             if (saveFileDialog1.FileName != "")
             {
-                System.IO.FileStream fs = (System.IO.FileStream) saveFileDialog1.OpenFile();
+                System.IO.Stream fs = saveFileDialog1.OpenFile();
 
                 // FilterIndex is 1-based and follows the order of the Filter string above.
                 // Reordering that string means renumbering these cases. The format follows the
@@ -297,10 +280,7 @@ namespace VividScreenshot
         /// </summary>
         private void SetDefaultMenuItem(MenuItem parentMenu, int itemIndex, int tmpZoomFactor)
         {
-            if (tmpZoomFactor == 1)
-                zoomFactor = 1;
-            else
-                zoomFactor = tmpZoomFactor;
+            zoomFactor = tmpZoomFactor;
 
             for (int i = 0; i < parentMenu.MenuItems.Count; i++)
             {
@@ -396,8 +376,7 @@ namespace VividScreenshot
         {
             if (e.Button == MouseButtons.Left)
             {
-                Cursor myCursor = new Cursor(this.GetType(), "Resources.H_MOVE.CUR");
-                this.Cursor = myCursor;
+                this.Cursor = new Cursor(this.GetType(), "Resources.H_MOVE.CUR");
                 drag = true;
                 x = e.X;
                 y = e.Y;
