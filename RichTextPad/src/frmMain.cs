@@ -92,7 +92,7 @@ namespace RichTextPad
 		private Microsoft.Win32.RegistryKey m_regKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\" + System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, true);
 		private System.Windows.Forms.ToolBarButton toolBarButton8;
 		private System.Windows.Forms.ToolBarButton btnStyle_SpellCheck;
-		private int m_intTextIdent;
+		private int m_iTextIndent;
 		private int m_iBulletIndent;
 
 		/// <summary>
@@ -936,7 +936,7 @@ namespace RichTextPad
 			tmrAutoSave.Enabled = Convert.ToBoolean(m_regKey.GetValue("AutoSave", false));
 			// Indents are read from the registry as pixel counts for the rich text box, with
 			// defaults of 20 for text and 10 for bullets.
-			m_intTextIdent = Convert.ToInt32(m_regKey.GetValue("TextIndent", 20).ToString());
+			m_iTextIndent = Convert.ToInt32(m_regKey.GetValue("TextIndent", 20).ToString());
 			m_iBulletIndent = Convert.ToInt32(m_regKey.GetValue("BulletIndent", 10).ToString());
 		}
 
@@ -1176,10 +1176,10 @@ namespace RichTextPad
 					// BulletIndent is set before the toggle so that new bullets use the spacing
 					// from the registry.
 					case "Bullets": activeChild.txtPad.BulletIndent = m_iBulletIndent; activeChild.txtPad.SelectionBullet = !activeChild.txtPad.SelectionBullet; break;
-					// Each click moves the selection by m_intTextIdent pixels. With the default of
+					// Each click moves the selection by m_iTextIndent pixels. With the default of
 					// 20, the indent goes 0, 20, 40.
-					case "DecreaseIndent": activeChild.txtPad.SelectionIndent -= m_intTextIdent; break;
-					case "IncreaseIndent": activeChild.txtPad.SelectionIndent += m_intTextIdent; break;
+					case "DecreaseIndent": activeChild.txtPad.SelectionIndent -= m_iTextIndent; break;
+					case "IncreaseIndent": activeChild.txtPad.SelectionIndent += m_iTextIndent; break;
 					case "FontColour": if(colorDialog1.ShowDialog() == DialogResult.OK) activeChild.txtPad.SelectionColor = colorDialog1.Color; break;
 					case "SpellCheck": activeChild.SpellCheck(); break;
 				}
@@ -1221,7 +1221,7 @@ namespace RichTextPad
 			{
 				// When "AutoSaveNew" is set, untitled pads are saved too. Otherwise only pads that
 				// already have a Filename are saved.
-				if(Convert.ToBoolean(m_regKey.GetValue("AutoSaveNew", (false))))
+				if(Convert.ToBoolean(m_regKey.GetValue("AutoSaveNew", false)))
 				{
 					MDIChild.SaveDocument();
 				}	
